@@ -1,5 +1,5 @@
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 
 public class ClearScript : ISceneryBase
 {
@@ -14,7 +14,7 @@ public class ClearScript : ISceneryBase
 		});
 
 		ClickEvent.SetOnClickEvent( selfLayout.transform.Find( "Button_Review" ), delegate() {
-			Application.OpenURL("market://details?id=" + com.dornetro.unityLibraries.LS.Globals.androidPackage);
+			Application.OpenURL("market://details?id=" + com.webclap.unityLibraries.LS.Globals.androidPackage);
 		});
 
 		ClickEvent.SetOnClickEvent( selfLayout.transform.Find( "Button_Profile" ), delegate() {
@@ -43,7 +43,7 @@ public class ClearScript : ISceneryBase
 
 		if( !webviewInited ){
 			webviewInited = true;
-			manager.Add( new DornetroWebViewAd.ParamSet {
+			manager.Add( new WebclapWebViewAd.ParamSet {
 				key		= "GameClear",
 				url		= "http://app.example/applicationWebView/escapeFromTheClosedRoomWithAGirl/clear.html",
 				y		= 159,
@@ -56,7 +56,7 @@ public class ClearScript : ISceneryBase
 			manager.Get( "GameClear" ).Show();
 		}
 
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("game", "hint_point", "game_clear");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("game", "hint_point", "game_clear");
 	}
 
 	public void Loop()

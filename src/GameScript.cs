@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 
 /// <summary>
 /// ゲームシーン管理クラス
@@ -276,7 +276,7 @@ public class GameScript : ISceneryBase
     public static void ProcessEvent(string eventLine)
     {
         //スペースで分割したイベント行
-        string[] eventLineGet = eventLine.Split(' ');
+        string[] eventLineGet = eventLine.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
         //コマンド部分だけを小文字にする
         eventLineGet[0] = eventLineGet[0].ToLower();

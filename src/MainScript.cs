@@ -23,8 +23,8 @@ public class MainScript : MonoBehaviour {
 		webclapUnityPlugin2.BASE_WIDTH = 720f;
 		webclapUnityPlugin2.BASE_HEIGHT = 1120f;
 		webclapUnityPlugin2.setStageSizeFitBaseSize (GameObject.Find ("Camera"));
-		com.webclap.unityLibraries.LS.Set_LS_Layout (GameObject.Find ("Layout_LS"));
-		com.webclap.unityLibraries.LS.Set_LS_Atlas ("Image/LS/LS_texture_material", "Image/LS/LS_texture_text");
+		LS.Set_LS_Layout (GameObject.Find ("Layout_LS"));
+		LS.Set_LS_Atlas ("Image/LS/LS_texture_material", "Image/LS/LS_texture_text");
 		Effect.InstantBlackOut ();
 		// Runs after the instant black-out so the camera's children become active behind a black
 		// screen.
@@ -86,16 +86,16 @@ public class MainScript : MonoBehaviour {
 		FiveStarReview.waitingFirstLoop = true;
 		
 		//デバッグ設定
-		com.webclap.unityLibraries.LS.debugMode = false;
+		LS.debugMode = false;
 		
 		//ゲームを始める
-		com.webclap.unityLibraries.LS.GameStart();
+		LS.GameStart();
 	}
 	
 	//アップデート
 	void Update () {
 		//LS処理
-		com.webclap.unityLibraries.LS.Loop ();
+		LS.Loop ();
 	}
 	
 	//アプリ終了処理

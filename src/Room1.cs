@@ -1,4 +1,4 @@
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -272,7 +272,7 @@ public class Room1 {
 		GameScript.StartEventMode ( new string[]{
 			"text 啊，打开了！这应该是挂钟的钥匙吧？ odoroki       "
 		});
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("game", "hint_point", "6");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent ("game", "hint_point", "6");
 	}
 
 	public static void onClick_detail_danro(){
@@ -309,7 +309,7 @@ public class Room1 {
 				"textBig （我真怕再也见不到你了…我们还有机会再见面吗？）@ hannnaki      "
 			});
 			// The analytics event is sent as soon as the event starts, not when the dialogue ends.
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("game", "hint_point", "8");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent ("game", "hint_point", "8");
 
 		} else if (Globals.GetFlags("R1_danro_fired") == true){
 			GameScript.StartEventMode (	new string[] {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Random = UnityEngine.Random;
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 
 /// <summary>
 /// Room2
@@ -84,15 +84,13 @@ public class Room2
 		
 		/******************　フラグ初期化ここから　***************/
 		//アイテムを取ったかどうかをflagで管理しています
-		Globals.SetFlags("R2_item1Get", false);
-		// Flags are cleared in memory without the third argument that the click handlers pass.
-		// Saved progress is presumably applied later through ChangeImagesByFlag.
-		Globals.SetFlags("R2_books_on", false);
-		Globals.SetFlags("R2_item3Get", false);
-		Globals.SetFlags("R2_item5used", false);
-		Globals.SetFlags("R2_KyePadClear", false);
-		Globals.SetFlags("R2_item6Get", false);
-		Globals.SetFlags("R2_ClockEventViewed", false);
+		Globals.SetFlags("R2_item1Get", false, false);
+		Globals.SetFlags("R2_books_on", false, false);
+		Globals.SetFlags("R2_item3Get", false, false);
+		Globals.SetFlags("R2_item5used", false, false);
+		Globals.SetFlags("R2_KyePadClear", false, false);
+		Globals.SetFlags("R2_item6Get", false, false);
+		Globals.SetFlags("R2_ClockEventViewed", false, false);
 		/******************　フラグ初期化ここまで　***************/
 		
 		ClickEvent.ModificationColliderSize(sprites["item1"],5.0f,1.0f);
@@ -216,7 +214,7 @@ public class Room2
 		// The event script sets the flag and refreshes the sprites itself, so item 1 disappears
 		// only after the first line of text.
 		GameScript.StartEventMode (new string[]{"text 拿下来了。\n・・・啊？@ hohoemi      ", "itemGet 1","flag R2_item1Get true" , "ChangeImagesByFlag()","text 把门把手取了下来・・・ komari     "});
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("game", "hint_point", "2");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("game", "hint_point", "2");
 	}
 	
 	public static void onClick_bookDummy(){
@@ -255,7 +253,7 @@ public class Room2
 		Globals.SetFlags("R2_item6Get", true, true);
 		ChangeImagesByFlag();
 		GameScript.StartEventMode (new string[]{"text 鸽子先生叼着一根木棒 hohoemi       "});
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("game", "hint_point", "7");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("game", "hint_point", "7");
 	}
 	
 	public static void onClick_detail_clock_base(){

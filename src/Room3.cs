@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 
 /// <summary>
 /// Static holder for the third room. It caches its sprites by key, sets the room's progress flags
@@ -232,7 +232,7 @@ public class Room3
 
 		// The number is the stage marker sent as the "hint_point" analytics label; each step in
 		// this room uses the next value.
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent( "game", "hint_point", "3" );
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent( "game", "hint_point", "3" );
 	}
 
 	public static void onClickKagudome ()
@@ -242,7 +242,7 @@ public class Room3
 			Globals.SetFlags( "R3_kagudome_off", true, true );
 			ChangeImagesByFlag();
 			GameScript.LostItem( 3 );
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent( "game", "hint_point", "4" );
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent( "game", "hint_point", "4" );
 			GameScript.StartEventMode(
 				"text 取下了固定书柜的铁架。书柜稍微有些松动。 hohoemi        "
 			);
@@ -267,7 +267,7 @@ public class Room3
 				"text 吓我一跳・・・。书柜居然滑动了 odoroki        "
 			);
 
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent( "game", "hint_point", "5" );
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent( "game", "hint_point", "5" );
 		}
 		else{
 			GameScript.StartEventMode(

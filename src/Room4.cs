@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 
 /// <summary>
 /// Static holder for the fourth room and its six-switch colour pad puzzle.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 
 /// <summary>
 /// Handlers for the script commands. words[0] is the command and the arguments follow from index 1.
@@ -12,8 +12,6 @@ public class ScriptEvent
 		if( words.Length >= 2 )
 			text = words[ 1 ];
 
-		// If the text is empty, text.Length - 1 is -1 and Substring throws. A missing argument
-		// falls back to " " and passes this check.
 		if( text.Substring( text.Length - 1, 1 ) == "@"  ){
 			GameScript.eventPause = true;
 			text = text.Substring( 0, text.Length - 1 );
@@ -115,7 +113,7 @@ public class ScriptEvent
 	{
 		// The voice number maps to the resource "Sound/d" plus the number; for example, "voice 9"
 		// plays "Sound/d9".
-		com.dornetro.unityLibraries.LS.Sound.PlaySE( "Sound/d" + words[ 1 ] ,0 );
+		com.webclap.unityLibraries.LS.Sound.PlaySE( "Sound/d" + words[ 1 ] ,0 );
 	}
 
 	public static void lipanimation ( string[] words )

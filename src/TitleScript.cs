@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using com.webclap.unityLibraries.LS;
 
 /// <summary>
 /// タイトルシーン管理用クラス
@@ -64,8 +64,8 @@ public class TitleScript : ISceneryBase
         AdManager adManager = AdManager.GetInstance ();
         adManager.HideAll();
         adManager.Get ("IMobileBannerAd").Show ();
-        adManager.Get ("DornetroAd").Show ();
-        adManager.Get ("DornetroAd").Move (0, -372);
+        adManager.Get ("WebclapAd").Show ();
+        adManager.Get ("WebclapAd").Move (0, -372);
 
         //サウンドスイッチ更新
         if (Sound.mute)
