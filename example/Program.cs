@@ -39,13 +39,15 @@ public class Program
 	// A tap reaches only a shown object, as the OnClick message to its components.
 	static void Tap ( string path )
 	{
+		string[] names = path.Split( '/' );
 		Transform target = null;
 		foreach( GameObject root in GameObject.roots ){
-			if( path == root.name || path.StartsWith( root.name + "/" ) )
-				target = FindChild( root.transform, path.Substring( root.name.Length ) );
-			if( target != null )
-				break;
+			if( root.name == names[ 0 ] )
+				target = root.transform;
 		}
+		for( int i = 1; i < names.Length && target != null; i++ )
+			target = Child( target, names[ i ] );
+
 		if( target == null || !Shown( target ) ){
 			Console.WriteLine( path + " is not on screen" );
 			return;
@@ -53,16 +55,11 @@ public class Program
 		target.gameObject.SendMessage( "OnClick" );
 	}
 
-	static Transform FindChild ( Transform parent, string rest )
+	static Transform Child ( Transform parent, string name )
 	{
-		if( rest == string.Empty )
-			return parent;
 		foreach( Transform child in parent ){
-			if( rest.StartsWith( "/" + child.name ) ){
-				Transform found = FindChild( child, rest.Substring( child.name.Length + 1 ) );
-				if( found != null )
-					return found;
-			}
+			if( child.name == name )
+				return child;
 		}
 		return null;
 	}
