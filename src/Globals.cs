@@ -73,6 +73,8 @@ public class Globals {
 		foreach (KeyValuePair<int, int> bag in itemBag) {
 			PlayerPrefs.SetInt ("ItemBag_" + bag.Key, 0);
 		}
+		//空になったバッグのアイテムは選べない
+		selectedItem = 0;
 		//ロードを行う
 		SaveDataLoad ();
 	}

@@ -271,9 +271,8 @@ public class Room2
 				"voice 17","textBig （我、到底是怎么了）@ hannnaki        "
 			});
 		}
-		// Using item 5 is checked even on the first visit, so the story dialogue and this line can
-		// both be started by one tap.
-		if(Globals.selectedItem == 5){
+		// Item 5 is used on a later tap, so that this line does not cut the story dialogue short.
+		else if(Globals.selectedItem == 5){
 			Globals.SetFlags("R2_item5used", true, true);
 			GameScript.LostItem(5);
 			GameScript.StartEventMode (new string[]{"text 这里应该填几点钟？？ odoroki        "});

@@ -292,6 +292,24 @@ public class GameTests
 		}
 	}
 
+	// A first tap on the clock with item 5 selected plays the story; item 5 is used on the next tap.
+	[Fact]
+	public void ClockStoryIsNotCutShortByItem5 ()
+	{
+		using( Player player = Continued( "flag_R1_FirstEvent=1", "flag_R2_books_on=1", "ItemBag_1=5" ) ){
+			player.Send( right );
+			player.Send( "SubLayout_Room2/clockBase" );
+			player.Send( "Layout_Game/itemArea1" );
+			player.Send( "SubLayout_Room2_detail_clock/Room2_detail_clock_base" );
+			Assert.Contains( "Layout_Game/BigModeTextarea （这个挂钟、好像是我去年去世的奶奶家的东西）", player.frame );
+			Assert.False( player.Shows( "SubLayout_keyPad" ) );
+			player.TapThrough();
+			player.Send( "SubLayout_Room2_detail_clock/Room2_detail_clock_base" );
+			Assert.Contains( "Layout_Game/Textarea 这里应该填几点钟？？", player.frame );
+			Assert.True( player.Shows( "SubLayout_keyPad" ) );
+		}
+	}
+
 	[Fact]
 	public void HintShowsTheProgressAndMovesTheAds ()
 	{
@@ -390,12 +408,20 @@ public class GameTests
 			Assert.Equal( 1, player.Saved( "flag_R2_item1Get" ) );
 			Assert.Equal( 1, player.Saved( "ItemBag_1" ) );
 
+			// Item 1 is left selected; the new game's empty bag must not still use it on the glass.
+			player.Send( "Layout_Game/itemArea1" );
 			player.Send( "back" );
 			player.Send( "Layout_Title/ButtonStart" );
 			player.Send( "SubLayout_TitleDialog/button_ok" );
 			Assert.Equal( 0, player.Saved( "flag_R2_item1Get" ) );
 			Assert.Equal( 0, player.Saved( "ItemBag_1" ) );
 			Assert.Equal( 1, player.Saved( "flag_R1_FirstEvent" ) );
+			player.TapThrough();
+			player.Send( left );
+			player.Send( left );
+			player.Send( "SubLayout_Room3/tana" );
+			player.Send( "SubLayout_Room3_detail_tana/room3_tana_detail_glass" );
+			Assert.Contains( "Layout_Game/Textarea 玻璃里面的东西没法拿到啊", player.frame );
 		}
 	}
 
