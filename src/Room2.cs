@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Random = UnityEngine.Random;
 using com.webclap.unityLibraries.LS;
 
 /// <summary>
@@ -307,8 +306,6 @@ public class Room2
 		if(KyePad_input.Length >= 4)return;
 		KyePad_input += number;
 		for(int i = 1; i <= KyePad_input.Length; i ++){
-			// Never true while the loop bound is KyePad_input.Length.
-			if(i > KyePad_input.Length)break;
 			// Each slot's sprite name is built from the digit character, so a pad sprite named
 			// keyPad_number_0 to keyPad_number_9 must exist for every digit.
 			sprites["answer" + i].spriteName = "keyPad_number_" + KyePad_input.Substring(i - 1, 1);
