@@ -113,7 +113,7 @@ public class ScriptEvent
 	{
 		// The voice number maps to the resource "Sound/d" plus the number; for example, "voice 9"
 		// plays "Sound/d9".
-		com.webclap.unityLibraries.LS.Sound.PlaySE( "Sound/d" + words[ 1 ] ,0 );
+		Sound.PlaySE( "Sound/d" + words[ 1 ] ,0 );
 	}
 
 	public static void lipanimation ( string[] words )
